@@ -78,7 +78,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                     // A DBNull column prints as an empty string, so a row holding NULL here skips
                     // the assignment and the method returns "", not "0". The Total* sums cannot
-                    // convert "" and fall back to "0" for the whole total.
+                    // convert "" and return "" for the whole total.
                     if (result["TarifQtyTrip1"].ToString() != "")
                     {
                         str = result["TarifQtyTrip1"].ToString();
@@ -211,10 +211,10 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TotalTarifHINO(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            // Both the normal path and the catch path return this value. The caller never gets an
-            // empty string or error text from this method, and a failure looks the same as a true
-            // zero total.
-            decimal hino = 0;
+            // Both the normal path and the catch path return this value. It stays null, and the
+            // method returns "", unless all three parts convert, so a failure never reads as a
+            // true zero total.
+            decimal? hino = null;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -232,7 +232,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 // procedure returns must use that culture's decimal separator. The sum keeps the
                 // largest scale: "1500.50" + "200" + "0" gives 1700.50, returned as "1700.50". If
                 // any part is "" or not a number, the conversion throws before the assignment and
-                // hino stays 0. So "1500", "", "200" returns "0", not "1700".
+                // hino stays null. So "1500", "", "200" returns "", not "0" or "1700".
                 hino = Convert.ToDecimal(tarifHINO1) + Convert.ToDecimal(tarifHINO2) + Convert.ToDecimal(tarifHINO3);
             }
             catch (Exception exception)
@@ -408,7 +408,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TotalTarifCPO(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            decimal CPOAmount = 0;
+            decimal? CPOAmount = null;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -422,9 +422,9 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 string tarifCPO1 = TarifCPO1(personalData).ToString();
                 string tarifCPO2 = TarifCPO2(personalData).ToString();
                 string tarifCPO3 = TarifCPO3(personalData).ToString();
-                // Every part must convert, or CPOAmount stays 0 and the method returns "0". For
+                // Every part must convert, or CPOAmount stays null and the method returns "". For
                 // example, "300" + "450.25" + "0" returns "750.25", while "300" + "" + "0" returns
-                // "0".
+                // "".
                 CPOAmount = Convert.ToDecimal(tarifCPO1) + Convert.ToDecimal(tarifCPO2) + Convert.ToDecimal(tarifCPO3);
             }
             catch (Exception exception)
@@ -433,7 +433,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 ((DbInstance)(db as DatabaseBase).Database).RollBackTransaction();
             }
 
-            // Returned on both paths, so a failure reads as "0".
+            // Returned on both paths, so a failure reads as "", as it does in the readers.
             return CPOAmount.ToString();
         }
 
@@ -710,8 +710,9 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TotalTarifBinaMarga(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            // Stays 0 unless all three parts convert, and it is returned on both paths.
-            decimal totalTarifBmg = 0;
+            // Stays null, returned as "", unless all three parts convert, and it is returned on
+            // both paths.
+            decimal? totalTarifBmg = null;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -726,7 +727,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 string tarifUangMakan = TarifUangMakan(personalData).ToString();
                 string PremiOperator = TarifPremiOperator(personalData).ToString();
                 // For example, "25000" + "15000" + "10000.00" gives 50000.00, returned as
-                // "50000.00". A single "" among them leaves the total at "0".
+                // "50000.00". A single "" among them returns "".
                 totalTarifBmg = Convert.ToDecimal(tarifPremiHelper) + Convert.ToDecimal(tarifUangMakan) + Convert.ToDecimal(PremiOperator);
             }
             catch (Exception exception)

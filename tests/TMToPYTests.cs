@@ -93,6 +93,10 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1.Tests
             Assert.Equal("200.00", tmToPY.TarifHINO2(personalData));
             Assert.Equal("0.00", tmToPY.TarifHINO3(personalData));
             Assert.Equal("1700.50", tmToPY.TotalTarifHINO(personalData));
+
+            PutRows("cbiatmtopyhinotarif_data", "T-HINO", new string[] { "TarifQtyTrip1", "TarifQtyTrip2", "TarifQtyTrip3" },
+                new object[] { 1500.50m, 200m, DBNull.Value });
+            Assert.Equal("", tmToPY.TotalTarifHINO(personalData));
         }
 
         [Fact]
@@ -106,6 +110,10 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1.Tests
             Assert.Equal("450.25", tmToPY.TarifCPO2(personalData));
             Assert.Equal("12.00", tmToPY.TarifCPO3(personalData));
             Assert.Equal("762.25", tmToPY.TotalTarifCPO(personalData));
+
+            PutRows("cbiatmtopycpotarif_data", "T-CPO", new string[] { "TarifCPORett", "TarifCPO2Rett", "TarifCPO3Rett" },
+                new object[] { 300m, DBNull.Value, 12m });
+            Assert.Equal("", tmToPY.TotalTarifCPO(personalData));
         }
 
         [Fact]
@@ -193,7 +201,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1.Tests
         }
 
         [Fact]
-        public void NullFigureGivesEmptyAndTurnsItsTotalToZero()
+        public void NullFigureGivesEmptyForTheReaderAndItsTotal()
         {
             PutRows("cbiatmtopybinamargatarif_data", "T-NULL", new string[] { "TarifPremiHelper", "TarifUangMakan", "TarifPremiOperator" },
                 new object[] { 25000m, DBNull.Value, 10000m });
@@ -201,7 +209,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1.Tests
 
             Assert.Equal("25000.00", tmToPY.TarifPremiHelper(personalData));
             Assert.Equal("", tmToPY.TarifUangMakan(personalData));
-            Assert.Equal("0", tmToPY.TotalTarifBinaMarga(personalData));
+            Assert.Equal("", tmToPY.TotalTarifBinaMarga(personalData));
         }
 
         [Fact]
