@@ -225,9 +225,9 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 string Messagetheader = string.Empty;
 
                 //// Extract the data
-                string tarifHINO1 = TarifHINO1(personalData).ToString();
-                string tarifHINO2 = TarifHINO2(personalData).ToString();
-                string tarifHINO3 = TarifHINO3(personalData).ToString();
+                string tarifHINO1 = TarifHINO1(personalData);
+                string tarifHINO2 = TarifHINO2(personalData);
+                string tarifHINO3 = TarifHINO3(personalData);
                 // Convert.ToDecimal parses with the current thread culture, so the text the
                 // procedure returns must use that culture's decimal separator. The sum keeps the
                 // largest scale: "1500.50" + "200" + "0" gives 1700.50, returned as "1700.50". If
@@ -419,9 +419,9 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 string Messagetheader = string.Empty;
 
                 //// Extract the data
-                string tarifCPO1 = TarifCPO1(personalData).ToString();
-                string tarifCPO2 = TarifCPO2(personalData).ToString();
-                string tarifCPO3 = TarifCPO3(personalData).ToString();
+                string tarifCPO1 = TarifCPO1(personalData);
+                string tarifCPO2 = TarifCPO2(personalData);
+                string tarifCPO3 = TarifCPO3(personalData);
                 // Every part must convert, or CPOAmount stays null and the method returns "". For
                 // example, "300" + "450.25" + "0" returns "750.25", while "300" + "" + "0" returns
                 // "".
@@ -723,9 +723,9 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 string Messagetheader = string.Empty;
 
                 //// Extract the data
-                string tarifPremiHelper = TarifPremiHelper(personalData).ToString();
-                string tarifUangMakan = TarifUangMakan(personalData).ToString();
-                string PremiOperator = TarifPremiOperator(personalData).ToString();
+                string tarifPremiHelper = TarifPremiHelper(personalData);
+                string tarifUangMakan = TarifUangMakan(personalData);
+                string PremiOperator = TarifPremiOperator(personalData);
                 // For example, "25000" + "15000" + "10000.00" gives 50000.00, returned as
                 // "50000.00". A single "" among them returns "".
                 totalTarifBmg = Convert.ToDecimal(tarifPremiHelper) + Convert.ToDecimal(tarifUangMakan) + Convert.ToDecimal(PremiOperator);
