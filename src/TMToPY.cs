@@ -51,8 +51,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -114,8 +112,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -167,8 +163,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -210,7 +204,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         /// </summary>
         public String TotalTarifHINO(Dictionary<string, object> personalData)
         {
-            string str = string.Empty;
             // Both the normal path and the catch path return this value. It stays null, and the
             // method returns "", unless all three parts convert, so a failure never reads as a
             // true zero total.
@@ -221,8 +214,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
             {
                 DataConfigSection config = (DataConfigSection)ConfigurationManager.GetSection("SolreraDataAccess");
                 DbAccess dataAccess = new DbAccess(config.DatabaseType, config.Server, config.Database, config.User, config.Password);
-
-                string Messagetheader = string.Empty;
 
                 //// Extract the data
                 string tarifHINO1 = TarifHINO1(personalData);
@@ -237,7 +228,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
             }
             catch (Exception exception)
             {
-                str = exception.Message;
                 ((DbInstance)(db as DatabaseBase).Database).RollBackTransaction();
             }
 
@@ -260,8 +250,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -314,8 +302,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -366,8 +352,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -407,7 +391,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         /// </summary>
         public String TotalTarifCPO(Dictionary<string, object> personalData)
         {
-            string str = string.Empty;
             decimal? CPOAmount = null;
             IDatabase db = DatabaseFactory.Create();
 
@@ -415,8 +398,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
             {
                 DataConfigSection config = (DataConfigSection)ConfigurationManager.GetSection("SolreraDataAccess");
                 DbAccess dataAccess = new DbAccess(config.DatabaseType, config.Server, config.Database, config.User, config.Password);
-
-                string Messagetheader = string.Empty;
 
                 //// Extract the data
                 string tarifCPO1 = TarifCPO1(personalData);
@@ -429,7 +410,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
             }
             catch (Exception exception)
             {
-                str = exception.Message;
                 ((DbInstance)(db as DatabaseBase).Database).RollBackTransaction();
             }
 
@@ -456,8 +436,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -510,8 +488,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -561,8 +537,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -615,8 +589,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -667,8 +639,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -709,7 +679,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         /// </summary>
         public String TotalTarifBinaMarga(Dictionary<string, object> personalData)
         {
-            string str = string.Empty;
             // Stays null, returned as "", unless all three parts convert, and it is returned on
             // both paths.
             decimal? totalTarifBmg = null;
@@ -719,8 +688,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
             {
                 DataConfigSection config = (DataConfigSection)ConfigurationManager.GetSection("SolreraDataAccess");
                 DbAccess dataAccess = new DbAccess(config.DatabaseType, config.Server, config.Database, config.User, config.Password);
-
-                string Messagetheader = string.Empty;
 
                 //// Extract the data
                 string tarifPremiHelper = TarifPremiHelper(personalData);
@@ -732,7 +699,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
             }
             catch (Exception exception)
             {
-                str = exception.Message;
                 ((DbInstance)(db as DatabaseBase).Database).RollBackTransaction();
             }
 
@@ -760,8 +726,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -817,8 +781,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -868,8 +830,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -922,8 +882,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -974,8 +932,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -1033,8 +989,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -1084,8 +1038,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -1137,8 +1089,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -1188,8 +1138,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -1241,8 +1189,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -1299,8 +1245,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -1355,8 +1299,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
 
-                string resultString = string.Empty;
-
                 StringBuilder query = new StringBuilder();
 
                 IEnumerable<Dictionary<string, object>> results = new List<Dictionary<string, object>>();
@@ -1407,8 +1349,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
@@ -1461,8 +1401,6 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
 
                 DbParameter[] dbParameters = new DbParameter[] { };
                 DbParameter[] outParameters = new DbParameter[] { };
-
-                string resultString = string.Empty;
 
                 StringBuilder query = new StringBuilder();
 
