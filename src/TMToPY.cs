@@ -36,7 +36,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
             // empty return therefore covers both an empty column and a caught exception, while "0"
             // means no rows.
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -66,7 +66,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 // Count() > 0 ensures FirstOrDefault returns a row, not null. Rows after the first
                 // are ignored.
@@ -101,7 +101,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TarifHINO2(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -124,7 +124,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -152,7 +152,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TarifHINO3(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -175,7 +175,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -240,7 +240,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TarifCPO1(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -263,7 +263,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -291,7 +291,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TarifCPO2(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -314,7 +314,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -341,7 +341,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TarifCPO3(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -364,7 +364,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -426,7 +426,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TotalTarifPinalti(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -448,7 +448,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -477,7 +477,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public String TotalTotalTarifTripHino(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -499,7 +499,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -527,7 +527,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifPremiHelper(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -550,7 +550,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -578,7 +578,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifUangMakan(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -601,7 +601,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -628,7 +628,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifPremiOperator(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -651,7 +651,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -716,7 +716,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifUpahPokokPanen(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -742,7 +742,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -770,7 +770,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifPremiBasisPanen(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -793,7 +793,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -820,7 +820,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifOverBasisPanen(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -843,7 +843,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -871,7 +871,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifBRDPanen(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -894,7 +894,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -922,7 +922,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifTotalPanen(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -945,7 +945,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -978,7 +978,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TarifPerawatan21(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1000,7 +1000,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -1028,7 +1028,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string SelisihTarget(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1050,7 +1050,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -1078,7 +1078,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string UpahCapaiTarget(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1100,7 +1100,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -1128,7 +1128,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string PremiCapaiTarget(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1150,7 +1150,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -1179,7 +1179,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string TotalPerawatan(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1201,7 +1201,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -1234,7 +1234,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string OVT150Number(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1259,7 +1259,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -1288,7 +1288,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string OVT200Number(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1311,7 +1311,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -1339,7 +1339,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string OVT300Number(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1362,7 +1362,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
@@ -1391,7 +1391,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
         public string OVT400Number(Dictionary<string, object> personalData)
         {
             string str = string.Empty;
-            string Messagetheader = string.Empty;
+            string messageHeader = string.Empty;
             IDatabase db = DatabaseFactory.Create();
 
             try
@@ -1414,7 +1414,7 @@ namespace SoldeVex.PriveBex.Implementation.BELVITRA.Business.TMToPYVar1
                 query.Append(sQuery);
 
                 //// execute the query
-                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref Messagetheader);
+                results = (List<Dictionary<string, object>>)dataAccess.ExecuteToDictionary(dbParameters, ref outParameters, query.ToString(), ref messageHeader);
 
                 if (results.Count() > 0)
                 {
